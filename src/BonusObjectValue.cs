@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class BonusObjectValue : MonoBehaviour 
+{
+	public float Value;
+	public bool displayValue = false;
+}

@@ -20,7 +20,7 @@ public class Lobby : MonoBehaviour
 	public AudioClip buttonAudio;
 	
 	private string version_code = "1.0";
-	private string server_url = "http://game-server.example";
+	public string server_url = "http://game-server.example";
 	
 	private bool quit_visual;
 	private float quit_leftTime;

@@ -164,7 +164,7 @@ public class VegasSlots : MonoBehaviour
 
     private bool isPopupMode;
 
-    private string server_url;
+    public string server_url;
 
     public float updateInterval;
 
@@ -356,6 +356,57 @@ public class VegasSlots : MonoBehaviour
         lineCount = linesInfo.lineInfo.Length;
         iconsSet = true;
         fadeValue = 1f;
+    }
+
+    public virtual void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Escape) && quit_visual == false && quit_diffTime == 0)
+        {
+            quit_visual = true;
+            quit_leftTime = Time.time;
+        }
+        else if (Input.GetKeyDown(KeyCode.Escape) && quit_visual == true && (Time.time - quit_diffTime > 0))
+        {
+            quit_visual = false;
+            quit_leftTime = 0;
+            quit_diffTime = 0;
+            LogOut();
+            Application.LoadLevel("Lobby");
+        }
+        if (quit_visual)
+        {
+            quit_diffTime = (int)(Time.time - quit_leftTime);
+            if (quit_diffTime >= 3)
+            {
+                quit_visual = false;
+                quit_leftTime = 0;
+                quit_diffTime = 0;
+            }
+        }
+        timeleft -= Time.deltaTime;
+        accum += Time.deltaTime;
+        ++frames;
+        if (timeleft <= 0f)
+        {
+            userData.Frame_Value.text = (frames / accum).ToString("n0");
+            timeleft = updateInterval;
+            accum = 0f;
+            frames = 0;
+        }
+        if (Input.GetMouseButtonDown(0))
+            Click(Input.mousePosition);
+        for (int i = 0; i < reelInfo.Length; i++)
+        {
+            if (reelInfo[i].spinning)
+            {
+                Vector3 pos = reelInfo[i].reel.transform.position;
+                curSpinSpeed[i] = get_reelSpeed(i, (int)reelInfo[i].targetPosition, (int)pos.y);
+                pos.y = Mathf.MoveTowards(pos.y, reelInfo[i].targetPosition, curSpinSpeed[i] * Time.deltaTime);
+                reelInfo[i].reel.transform.position = pos;
+                if (pos.y == reelInfo[i].targetPosition)
+                    StartCoroutine(StopReel(i));
+            }
+        }
     }
 
     public virtual bool ReadCheck()
@@ -1324,7 +1375,7 @@ public class VegasSlots : MonoBehaviour
                                 Debug.Log("event_code=" + www.text);
                                 if (rValarr_1[1] != string.Empty)
                                 {
-                                    userData.miniCode = userData.setMixing(www.text);
+                                    userData.miniCode = userData.setMixing(rValarr_1[1]);
                                     userData.miniCount = 25;
                                     userData.miniShotCode = string.Empty;
                                     PlayerPrefs.SetString("miniCode", userData.miniCode);

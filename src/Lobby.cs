@@ -200,7 +200,7 @@ public class Lobby : MonoBehaviour
 			
 			if(allper != "0"){
 				
-				if(PlayerPrefs.GetString("login_id",String.Empty) != String.Empty && PlayerPrefs.GetString("login_id",String.Empty) != device_id ){
+				if(PlayerPrefs.GetString("device_id",String.Empty) != String.Empty && PlayerPrefs.GetString("device_id",String.Empty) != device_id ){
 					
 					PlayerPrefs.DeleteAll();
 					PlayerPrefs.SetString("identify",device_key);

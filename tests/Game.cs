@@ -46,8 +46,7 @@ public sealed class Game : IDisposable
     /// <summary>Types the id and password into the lobby's fields and clicks the login button.</summary>
     public void LogIn(string id, string password)
     {
-        if (Engine.SceneName != "Lobby")
-            Engine.LoadScene("Lobby");
+        Engine.LoadScene("Lobby");
         Engine.Frame();
         Click(400, 250);
         Type(id);
@@ -65,9 +64,11 @@ public sealed class Game : IDisposable
         return Find<UserData>();
     }
 
+    /// <summary>A click, and the frame after it, which draws what the click changed.</summary>
     public static void Click(float x, float y)
     {
         Engine.Click(x, y);
+        Engine.Frame();
         Engine.Frame();
     }
 

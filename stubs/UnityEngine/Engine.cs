@@ -37,6 +37,7 @@ namespace UnityEngine
         private static readonly List<Routine> routines = new List<Routine>();
         private static readonly List<Pending> invokes = new List<Pending>();
         private static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        private static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
         private static bool building;
         private static string nextScene;
         private static int frame;
@@ -137,9 +138,12 @@ namespace UnityEngine
             Input.inputString += text;
         }
 
+        /// <summary>A key pressed; Backspace also reaches the focused field, as the character '\b'.</summary>
         public static void Press(KeyCode key)
         {
             Input.keysDown.Add(key);
+            if (key == KeyCode.Backspace)
+                Input.inputString += "\b";
         }
 
         public static void Drag(int button, Vector3 mousePosition, float dx, float dy)
@@ -229,9 +233,12 @@ namespace UnityEngine
 
         internal static Type FindType(string name)
         {
-            return AppDomain.CurrentDomain.GetAssemblies()
-                .SelectMany(a => a.GetTypes())
-                .First(t => t.Name == name && typeof(Component).IsAssignableFrom(t));
+            Type type;
+            if (!types.TryGetValue(name, out type))
+                types[name] = type = AppDomain.CurrentDomain.GetAssemblies()
+                    .SelectMany(a => a.GetTypes())
+                    .First(t => t.Name == name && typeof(Component).IsAssignableFrom(t));
+            return type;
         }
 
         /// <summary>Calls a method of a behaviour by name, with the value converted to its parameter's

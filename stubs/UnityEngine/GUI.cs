@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's immediate-mode GUI (GUI, GUIStyle, ScaleMode): it draws nothing but
 // records each call's kind, screen rect, text and texture for the host; a click on a button or field
-// (GUI y from the top) is taken by the first control under it, and typed text goes to the focused field.
+// (GUI y from the top) is taken by the first control under it, and typed text (a '\b' deletes) goes to
+// the focused field.
 using System;
 using System.Collections.Generic;
 
@@ -145,12 +146,14 @@ namespace UnityEngine
             else if (Input.GetMouseButtonDown(0) && !focusTaken && focused == key)
                 focused = null;
             text = text ?? string.Empty;
-            if (focused == key && Input.inputString.Length > 0)
-            {
-                text += Input.inputString;
-                if (text.Length > maxLength)
-                    text = text.Substring(0, maxLength);
-            }
+            if (focused == key)
+                foreach (char c in Input.inputString)
+                {
+                    if (c == '\b')
+                        text = text.Substring(0, Math.Max(0, text.Length - 1));
+                    else if (text.Length < maxLength)
+                        text += c;
+                }
             return text;
         }
     }

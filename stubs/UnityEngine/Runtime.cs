@@ -14,6 +14,7 @@ namespace UnityEngine
     public enum KeyCode
     {
         None = 0,
+        Backspace = 8,
         Escape = 27
     }
 

@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// The engine's host part for this game: loads "Lobby", then reads commands from standard input, one a
-/// line (click X Y, type TEXT, key Escape, wait S, show), and runs the frames they take. It ends on
+/// line (click X Y, type TEXT, key Escape or Backspace, wait S, show), and runs the frames they take. It ends on
 /// Application.Quit or at the end of input.
 /// </summary>
 public static class Program
@@ -42,7 +42,7 @@ public static class Program
                     Show();
                     break;
                 default:
-                    Console.WriteLine("commands: click X Y, type TEXT, key Escape, wait S, show");
+                    Console.WriteLine("commands: click X Y, type TEXT, key Escape, key Backspace, wait S, show");
                     break;
             }
         }

@@ -74,7 +74,6 @@ namespace UnityEngine
     /// <summary>An orthographic camera that looks along +z, unturned.</summary>
     public class Camera : Behaviour
     {
-        public bool orthographic = true;
         public float orthographicSize = 5f;
 
         public Ray ScreenPointToRay(Vector3 position)
@@ -93,9 +92,9 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>A box of that size, times the scale, centred on its object.</summary>
     public class BoxCollider : Component
     {
-        public Vector3 center = Vector3.zero;
         public Vector3 size = new Vector3(1f, 1f, 1f);
     }
 
@@ -112,7 +111,7 @@ namespace UnityEngine
                 if (box == null)
                     continue;
                 Vector3 scale = o.transform.localScale;
-                Vector3 c = o.transform.position + box.center;
+                Vector3 c = o.transform.position;
                 Vector3 half = new Vector3(box.size.x * scale.x, box.size.y * scale.y, box.size.z * scale.z) * 0.5f;
                 float near = 0f, far = nearest;
                 if (Slab(ray.origin.x, ray.direction.x, c.x - half.x, c.x + half.x, ref near, ref far)
@@ -121,7 +120,6 @@ namespace UnityEngine
                 {
                     nearest = near;
                     hitInfo.transform = o.transform;
-                    hitInfo.distance = near;
                 }
             }
             return hitInfo.transform != null;

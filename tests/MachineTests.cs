@@ -10,7 +10,7 @@ public class MachineTests
 {
     private static VegasSlots Machine { get { return Game.Find<VegasSlots>(); } }
 
-    /// <summary>Clicks Spin, or Stop in its place, where a player sees it.</summary>
+    /// <summary>Clicks the Spin button where a player sees it.</summary>
     private static void ClickSpin()
     {
         Game.ClickSprite(Machine.buttonInfo[0].sprite);

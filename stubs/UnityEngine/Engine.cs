@@ -45,7 +45,7 @@ namespace UnityEngine
         /// <summary>The scene loaded last, its objects, and whether Application.Quit was called.</summary>
         public static string SceneName { get; private set; }
         public static bool HasQuit { get; set; }
-        public static IEnumerable<GameObject> Objects { get { return objects.Where(o => o.activeInHierarchy); } }
+        public static IEnumerable<GameObject> Objects { get { return objects.Where(o => o.activeInHierarchy).ToList(); } }
 
         /// <summary>What the last OnGUI drew, the clips played since the host last cleared the list,
         /// and what a script threw (logged and passed over, as the engine does).</summary>
@@ -152,11 +152,6 @@ namespace UnityEngine
             Input.held[button] = true;
             Input.axes["Mouse X"] = dx;
             Input.axes["Mouse Y"] = dy;
-        }
-
-        internal static IEnumerable<GameObject> Live()
-        {
-            return objects.Where(o => o.activeInHierarchy).ToList();
         }
 
         private static bool Live(MonoBehaviour b)

@@ -199,12 +199,12 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            return Engine.Live().FirstOrDefault(o => o.name == name);
+            return Engine.Objects.FirstOrDefault(o => o.name == name);
         }
 
         public static GameObject FindWithTag(string tag)
         {
-            return Engine.Live().FirstOrDefault(o => o.tag == tag);
+            return Engine.Objects.FirstOrDefault(o => o.tag == tag);
         }
     }
 

@@ -105,7 +105,7 @@ namespace UnityEngine
         {
             hitInfo = new RaycastHit();
             float nearest = distance;
-            foreach (GameObject o in Engine.Live())
+            foreach (GameObject o in Engine.Objects)
             {
                 BoxCollider box = o.GetComponent<BoxCollider>();
                 if (box == null)

@@ -984,8 +984,7 @@ public class UserData : MonoBehaviour
 
 	/// <summary>
 	/// The fluxCoins/fluxGifts pair is the displayed value that chases the real coins/gifts each
-	/// frame. The saved "Coins" follows the displayed value, so a quit mid-animation saves the
-	/// partial count.
+	/// frame. The saved "Coins" is the real total, so a quit mid-animation loses nothing.
 	/// </summary>
 	public virtual void Update()
 	{
@@ -998,7 +997,7 @@ public class UserData : MonoBehaviour
 			}
 			this.fluxCoins = (int)Mathf.MoveTowards(this.fluxCoins, this.coins, this.incrementMuliplier * Time.deltaTime);
 			this.Credit_Value.text = this.fluxCoins.ToString("n0");
-			PlayerPrefs.SetFloat("Coins", this.fluxCoins);
+			PlayerPrefs.SetFloat("Coins", this.coins);
 		}
 		else
 		{
@@ -1007,7 +1006,7 @@ public class UserData : MonoBehaviour
 				// A decrease always moves at a fixed 1500 per second, whatever the speed last set.
 				this.fluxCoins = (int)Mathf.MoveTowards(this.fluxCoins, this.coins, 1500 * Time.deltaTime);
 				this.Credit_Value.text = this.fluxCoins.ToString("n0");
-				PlayerPrefs.SetFloat("Coins", this.fluxCoins);
+				PlayerPrefs.SetFloat("Coins", this.coins);
 			}
 		}
 		if (this.fluxGifts < this.gifts && this.giftMoveYN)
@@ -1096,6 +1095,7 @@ public class UserData : MonoBehaviour
 					if ((bool)this.specialAudio && this.specialAudio.isPlaying == flag)
 					{
 						this.specialAudio.Stop();
+						UnityEngine.Object.Destroy(this.specialAudio);
 						this.specialAudio = null;
 					}
 				}

@@ -35,6 +35,7 @@ public class barLine : MonoBehaviour
 	 */
 	public void setFlick()
 	{
+		StopAllCoroutines();
 		gameObject.GetComponent<SpriteRenderer>().color = Color.red;
 		isChangecolor = true;
 		isChanging    = true;

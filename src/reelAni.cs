@@ -176,12 +176,15 @@ public class reelAni : MonoBehaviour {
 			
 			ischange = true;
 			v3Current.y				= 75;
+			gameObject.transform.eulerAngles 	= v3Current;
 			yield return new WaitForSeconds(0.04f);
 			
 			v3Current.y				= 45;
+			gameObject.transform.eulerAngles 	= v3Current;
 			yield return new WaitForSeconds(0.04f);
 			
 			v3Current.y				= 5;
+			gameObject.transform.eulerAngles 	= v3Current;
 			yield return new WaitForSeconds(0.04f);
 		}
 		

@@ -61,14 +61,13 @@ public class scroll : MonoBehaviour
 		bool myflag = true;
 
 		if( isChangecolor == myflag ) {
-			// With steps of 0.2 the fade takes five frames: 0, 0.2, 0.4, 0.6, 0.8, then stops once
-			// progress reaches 1, so the last drawn colour is 80 % of the way; duration and
-			// smoothness are not used.
+			// With steps of 0.2 the fade takes five frames: 0.2, 0.4, 0.6, 0.8, 1, then stops on
+			// endColor; duration and smoothness are not used.
 			float add = 0.2f;
 
-			currentColor = Color.Lerp (startColor, endColor,  progress);
-
 			progress += add;
+
+			currentColor = Color.Lerp (startColor, endColor,  progress);
 
 			gameObject.GetComponent<SpriteRenderer>().color = currentColor;
 			if( progress >= 1 )

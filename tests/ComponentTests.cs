@@ -52,7 +52,7 @@ public class ComponentTests
     }
 
     [Fact]
-    public void ScrollPicksItsColourByMultiplierAndFadesInFiveFrames()
+    public void ScrollPicksItsColourByMultiplierAndFadesToTheEndColourInFiveFrames()
     {
         scroll background = Load(() => { GameObject o = SpriteObject("Stat_Background"); o.AddComponent<scroll>(); return o; }).GetComponent<scroll>();
         SpriteRenderer sprite = background.GetComponent<SpriteRenderer>();
@@ -77,9 +77,9 @@ public class ComponentTests
         }
         Engine.Frame();
         Assert.False(background.isChangecolor);
-        Assert.Equal((Color)new Color32(51, 51, 51, 255), (Color)(Color32)sprite.color);
+        Assert.Equal((Color)background.endColor, (Color)(Color32)sprite.color);
         Engine.Frame();
-        Assert.Equal((Color)new Color32(51, 51, 51, 255), (Color)(Color32)sprite.color);
+        Assert.Equal((Color)background.endColor, (Color)(Color32)sprite.color);
     }
 
     [Fact]
@@ -128,7 +128,14 @@ public class ComponentTests
         Assert.Equal(new[] { "clip6" }, Engine.Sounds);
 
         reel.rotateCommand(0, icons, false, sounds, false);
-        Engine.Run(0.5f);
+        List<float> angles = new List<float>();
+        for (int frame = 0; frame < 8; frame++)
+        {
+            Engine.Frame();
+            if (angles.Count == 0 || angles.Last() != reel.transform.eulerAngles.y)
+                angles.Add(reel.transform.eulerAngles.y);
+        }
+        Assert.Equal(new[] { 75f, 45f, 5f, 180f }, angles);
         Assert.Equal("cherry", sprite.sprite.name);
         Assert.Equal(180f, reel.transform.eulerAngles.y);
         Assert.False(reel.isrotating);

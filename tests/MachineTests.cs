@@ -247,6 +247,7 @@ public class MachineTests
             Machine.StartCoroutine(Machine.SetCoupon("FREE1000"));
             Engine.Run(0.1f);
             Assert.Equal(11000, user.coins);
+            Assert.Equal(11000f, PlayerPrefs.GetFloat("Coins"));
             Assert.Equal(new[] { "audioInfo2" }, Engine.Sounds);
             Assert.Contains("point=1000&event_kind=&kind=Coupon", game.Server.Log.Single());
             Machine.StartCoroutine(Machine.SetCoupon("FREE1000"));

@@ -200,14 +200,28 @@ namespace UnityEngine
                 Deactivating(child.gameObject);
             foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>())
             {
-                routines.RemoveAll(r => r.owner == (object)b);
+                StopCoroutines(b);
                 if (b.awoken)
                     Call(b, "OnDisable", null);
             }
         }
 
+        internal static void StopCoroutines(MonoBehaviour b)
+        {
+            routines.RemoveAll(r => r.owner == (object)b);
+        }
+
+        /// <summary>A component (the scripts destroy only sounds) leaves its object; an object goes
+        /// with its children.</summary>
         internal static void Destroy(Object target)
         {
+            Component component = target as Component;
+            if (component != null)
+            {
+                component.destroyed = true;
+                component.gameObject.components.Remove(component);
+                return;
+            }
             GameObject o = target as GameObject;
             if (o == null || o.destroyed)
                 return;

@@ -49,6 +49,12 @@ namespace UnityEngine
         {
             Engine.Destroy(obj);
         }
+
+        /// <summary>Done at once here; the engine waits for the end of the frame.</summary>
+        public static void Destroy(Object obj)
+        {
+            Engine.Destroy(obj);
+        }
     }
 
     public class Component : Object
@@ -89,6 +95,11 @@ namespace UnityEngine
         public Coroutine StartCoroutine_Auto(IEnumerator routine)
         {
             return StartCoroutine(routine);
+        }
+
+        public void StopAllCoroutines()
+        {
+            Engine.StopCoroutines(this);
         }
 
         public void Invoke(string methodName, float time)

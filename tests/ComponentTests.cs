@@ -27,6 +27,19 @@ public class ComponentTests
         return o;
     }
 
+    /// <summary>The values that read gives over the next frames, each kept when it changes.</summary>
+    private static List<T> Changes<T>(Func<T> read, int frames)
+    {
+        List<T> seen = new List<T>();
+        for (int i = 0; i < frames; i++)
+        {
+            Engine.Frame();
+            if (seen.Count == 0 || !seen.Last().Equals(read()))
+                seen.Add(read());
+        }
+        return seen;
+    }
+
     [Fact]
     public void BarLineBlinksBetweenSetFlickAndSetStopAndEndsRed()
     {
@@ -35,14 +48,7 @@ public class ComponentTests
         Assert.Equal(Color.red, sprite.color);
 
         line.setFlick();
-        List<Color> seen = new List<Color>();
-        for (int i = 0; i < 60; i++)
-        {
-            Engine.Frame();
-            if (seen.Count == 0 || seen.Last() != sprite.color)
-                seen.Add(sprite.color);
-        }
-        Assert.Equal(new[] { Color.green, Color.red, Color.green, Color.red }, seen);
+        Assert.Equal(new[] { Color.green, Color.red, Color.green, Color.red }, Changes(() => sprite.color, 60));
 
         line.setStop();
         Engine.Run(2f);
@@ -128,14 +134,7 @@ public class ComponentTests
         Assert.Equal(new[] { "clip6" }, Engine.Sounds);
 
         reel.rotateCommand(0, icons, false, sounds, false);
-        List<float> angles = new List<float>();
-        for (int frame = 0; frame < 8; frame++)
-        {
-            Engine.Frame();
-            if (angles.Count == 0 || angles.Last() != reel.transform.eulerAngles.y)
-                angles.Add(reel.transform.eulerAngles.y);
-        }
-        Assert.Equal(new[] { 75f, 45f, 5f, 180f }, angles);
+        Assert.Equal(new[] { 75f, 45f, 5f, 180f }, Changes(() => reel.transform.eulerAngles.y, 8));
         Assert.Equal("cherry", sprite.sprite.name);
         Assert.Equal(180f, reel.transform.eulerAngles.y);
         Assert.False(reel.isrotating);

@@ -199,11 +199,10 @@ public class UserData : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		bool flag = true;
 		this.eventSeqn = new int[10];
 		this.bigchance = new int[10];
 		this.MaxBigChance = new int[10];
-		if (this.isDebug == flag)
+		if (this.isDebug)
 		{
 			this.spintCtSprite.SetActive(true);
 		}
@@ -434,8 +433,7 @@ public class UserData : MonoBehaviour
 	/// </summary>
 	public virtual int getItemGroup(int group)
 	{
-		int result;
-		result = default(int);
+		int result = 0;
 		if (group == 1)
 		{
 			result = UnityEngine.Random.Range(this.N_lemon, this.N_jong + 1);
@@ -464,9 +462,8 @@ public class UserData : MonoBehaviour
 	/// </summary>
 	public virtual jackPotInfo makeJackPotClass(string code, int duplicate, int isbonus, int bonusbadang, int repeat, int itemid, int itemCt, string title, int anjwl, int ck1, int ck2, int ck3, int ck4)
 	{
-		jackPotInfo jackPotInfo = null;
 		int[] array = new int[16];
-		jackPotInfo = new jackPotInfo();
+		jackPotInfo jackPotInfo = new jackPotInfo();
 		jackPotInfo.code = code;
 		jackPotInfo.duplicate = duplicate;
 		jackPotInfo.isbonus = isbonus;
@@ -988,7 +985,6 @@ public class UserData : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (this.fluxCoins < this.coins)
 		{
 			if (this.incrementMuliplier == 200)
@@ -1092,7 +1088,7 @@ public class UserData : MonoBehaviour
 				{
 					this.Win.SetActive(false);
 					this.isMinusMoney = true;
-					if ((bool)this.specialAudio && this.specialAudio.isPlaying == flag)
+					if ((bool)this.specialAudio && this.specialAudio.isPlaying)
 					{
 						this.specialAudio.Stop();
 						UnityEngine.Object.Destroy(this.specialAudio);
@@ -1141,9 +1137,8 @@ public class UserData : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator AddGiftsDelay(int modValue, int termGifts)
 	{
-		bool flag = true;
 		this.giftMoveYN = false;
-		if ((bool)this.specialAudio && this.specialAudio.isPlaying == flag)
+		if ((bool)this.specialAudio && this.specialAudio.isPlaying)
 		{
 			this.specialAudio.Stop();
 		}
@@ -1278,27 +1273,26 @@ public class UserData : MonoBehaviour
 	/// </summary>
 	public virtual int getSevenMoney(string cd)
 	{
-		string left = cd;
 		int result;
-		if (left == "A")
+		if (cd == "A")
 		{
 			result = this.oneBetMoney * 25 * 100;
 		}
 		else
 		{
-			if (left == "B")
+			if (cd == "B")
 			{
 				result = this.oneBetMoney * 25 * 60;
 			}
 			else
 			{
-				if (left == "C")
+				if (cd == "C")
 				{
 					result = this.oneBetMoney * 25 * 20;
 				}
 				else
 				{
-					if (left == string.Empty)
+					if (cd == string.Empty)
 					{
 						result = 0;
 					}
@@ -1321,7 +1315,6 @@ public class UserData : MonoBehaviour
 	{
 		int[] array = new int[5];
 		int num;
-		num = default(int);
 		if (this.gameMode == 2 || this.gameMode == 1)
 		{
 			num = this.getCurrentReelEventSeqn();
@@ -1404,8 +1397,6 @@ public class UserData : MonoBehaviour
 		string name3 = null;
 		jackPotInfo jackPotInfo = null;
 		int num;
-		num = default(int);
-		int result;
 		if (cd != string.Empty)
 		{
 			name = cd.Substring(1, 1);
@@ -1439,8 +1430,7 @@ public class UserData : MonoBehaviour
 				num++;
 			}
 		}
-		result = -1;
-		return result;
+		return -1;
 	}
 
 	/// <summary>
@@ -1453,7 +1443,6 @@ public class UserData : MonoBehaviour
 		string name = null;
 		string name2 = null;
 		string name3 = null;
-		int result;
 		if (cd != string.Empty)
 		{
 			name = cd.Substring(1, 1);
@@ -1478,8 +1467,7 @@ public class UserData : MonoBehaviour
 				num++;
 			}
 		}
-		result = -1;
-		return result;
+		return -1;
 	}
 
 	/// <summary>
@@ -1492,7 +1480,6 @@ public class UserData : MonoBehaviour
 		string name = null;
 		string name2 = null;
 		string name3 = null;
-		int result;
 		if (cd != string.Empty)
 		{
 			name = cd.Substring(1, 1);
@@ -1517,8 +1504,7 @@ public class UserData : MonoBehaviour
 				num++;
 			}
 		}
-		result = -1;
-		return result;
+		return -1;
 	}
 
 	/// <summary>
@@ -1609,12 +1595,11 @@ public class UserData : MonoBehaviour
 	public virtual bool isCodeOut(string code)
 	{
 		int num;
-		num = default(int);
 		jackPotInfo jackPotInfo = null;
-		int result;
+		bool result;
 		if (code == "0")
 		{
-			result = 0;
+			result = false;
 		}
 		else
 		{
@@ -1626,9 +1611,9 @@ public class UserData : MonoBehaviour
 					return true;
 				}
 			}
-			result = 0;
+			result = false;
 		}
-		return result != 0;
+		return result;
 	}
 
 	/// <summary>
@@ -1644,10 +1629,8 @@ public class UserData : MonoBehaviour
 		string name3 = null;
 		string name4 = null;
 		int num;
-		num = default(int);
 		jackPotInfo jackPotInfo = null;
 		int num2;
-		num2 = default(int);
 		string[] array = new string[]
 		{
 			null,
@@ -1808,7 +1791,6 @@ public class UserData : MonoBehaviour
 		string[] entries = text.Split(new string[] { "^" }, StringSplitOptions.None);
 		string[] fields = null;
 		int num;
-		num = default(int);
 		this.static_Hashmap.Clear();
 		this.event_Hashmap.Clear();
 		// The event counters are rebuilt from scratch below, so a reload gives the same counts.
@@ -2473,7 +2455,6 @@ public class UserData : MonoBehaviour
 	/// </summary>
 	public virtual int[] getReelArray()
 	{
-		bool flag = true;
 		int[] array = null;
 		int eventIndex;
 		int eventCount;
@@ -2537,7 +2518,7 @@ public class UserData : MonoBehaviour
 			// Mode 2 always shows a 10x multiplier.
 			array[0] = 10;
 		}
-		else if (this.isDebug == flag && this.isQuick == flag)
+		else if (this.isDebug && this.isQuick)
 		{
 			// Debug jump: searches forward up to 50000 for the next spin that has a code and moves
 			// spin_count there.
@@ -2603,7 +2584,7 @@ public class UserData : MonoBehaviour
 				for (int n = 0; n < blankCount; n++)
 				{
 					bool searching = true;
-					while (searching == flag)
+					while (searching)
 					{
 						int cell = UnityEngine.Random.Range(0, 12);
 						if (this.N_blank != array[cell + 2])
@@ -2658,7 +2639,7 @@ public class UserData : MonoBehaviour
 				roll = UnityEngine.Random.Range(0, 100);
 				// The 10x multiplier is only possible when the set contains an "A" code: 5% of
 				// rolls (95..99). Otherwise 95..99 gives 5x.
-				if (this.isshipbaedang == flag)
+				if (this.isshipbaedang)
 				{
 					if (roll < 50)
 					{

@@ -532,8 +532,7 @@ public class VegasSlots : MonoBehaviour
 
             if (string.IsNullOrEmpty(www.error))
             {
-                string X = www.text;
-                if (X == "Y")
+                if (www.text == "Y")
                     networkUse = true;
             }
             else
@@ -1017,10 +1016,9 @@ public class VegasSlots : MonoBehaviour
                                 .flash.transform.position = reelInfo[i]
                                 .slotOrder[j]
                                 .sprite.transform.position;
-                            int zzz = -1;
                             Vector3 temp = reelInfo[i]
                                 .slotOrder[j].flash.transform.position;
-                            temp.z = zzz;
+                            temp.z = -1;
                             reelInfo[i].slotOrder[j].flash.transform.position = temp;
                             extraEffect.transform.parent = reelInfo[i].reel.transform;
                         }
@@ -1085,9 +1083,8 @@ public class VegasSlots : MonoBehaviour
 
     public virtual void RepositionReel(int ID, float yPos)
     {
-        float pos = yPos;
         Vector3 temppos = reelInfo[ID].reel.transform.position;
-        temppos.y = pos;
+        temppos.y = yPos;
         reelInfo[ID].reel.transform.position = temppos;
     }
 

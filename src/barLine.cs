@@ -56,10 +56,9 @@ public class barLine : MonoBehaviour
 	 */
 	void Update () 
 	{
-		bool myflag = true;
 		// isChanging acts as a lock so only one setChange coroutine runs at a time; it is cleared
 		// here and set again after the 0.5 s wait.
-		if( isChangecolor == myflag && isChanging == myflag )
+		if( isChangecolor && isChanging )
 		{
 			isChanging = false;
 			StartCoroutine(setChange ());

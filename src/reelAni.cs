@@ -190,9 +190,8 @@ public class reelAni : MonoBehaviour {
 		
 		// Finishes facing 180 degrees.
 		if( gameObject.transform.eulerAngles.y <= 10 ) {
-			int index = 180;
 			Vector3 angle 			= gameObject.transform.eulerAngles;
-			angle.y 				= index;
+			angle.y 				= 180;
 			gameObject.transform.eulerAngles = angle;
 			
 			

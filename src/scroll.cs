@@ -31,7 +31,6 @@ public class scroll : MonoBehaviour
 		startColor = gameObject.GetComponent<SpriteRenderer>().color;
 
 		progress 	= 0;
-		progress 	= 0;
 
 		if( gubun == 1 ) 
 			endColor 	= Color.white;
@@ -58,9 +57,7 @@ public class scroll : MonoBehaviour
 	 */
 	void Update () 
 	{
-		bool myflag = true;
-
-		if( isChangecolor == myflag ) {
+		if( isChangecolor ) {
 			// With steps of 0.2 the fade takes five frames: 0.2, 0.4, 0.6, 0.8, 1, then stops on
 			// endColor; duration and smoothness are not used.
 			float add = 0.2f;

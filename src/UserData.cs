@@ -368,10 +368,10 @@ public class UserData : MonoBehaviour
 			jackPotInfo = this.jackPotInfoLists[num];
 			if ("S" == jackPotInfo.code)
 			{
-				jackPotInfo.duplicate = (int)UnityBuiltins.parseInt(money);
+				jackPotInfo.duplicate = UnityBuiltins.parseInt(money);
 				PlayerPrefs.SetString("st37", money);
 				PlayerPrefs.Save();
-				this.Value37st.text = ((int)(jackPotInfo.duplicate * this.oneBetMoney)).ToString("n0");
+				this.Value37st.text = (jackPotInfo.duplicate * this.oneBetMoney).ToString("n0");
 				// The loop stops at "S" (index 27), so it never reaches entries that setConfigure
 				// has not filled yet.
 				break;
@@ -1088,7 +1088,7 @@ public class UserData : MonoBehaviour
 				{
 					this.Win.SetActive(false);
 					this.isMinusMoney = true;
-					if ((bool)this.specialAudio && this.specialAudio.isPlaying)
+					if (this.specialAudio && this.specialAudio.isPlaying)
 					{
 						this.specialAudio.Stop();
 						UnityEngine.Object.Destroy(this.specialAudio);
@@ -1111,13 +1111,13 @@ public class UserData : MonoBehaviour
 		if (count < 0)
 		{
 			this.isfirst_giftMove = false;
-			if ((bool)this.specialAudio)
+			if (this.specialAudio)
 			{
 				this.specialAudio.Stop();
 			}
-			if ((bool)this.audioInfo[1].audioClip)
+			if (this.audioInfo[1].audioClip)
 			{
-				if (!(bool)this.specialAudio)
+				if (!this.specialAudio)
 				{
 					this.specialAudio = this.AddAudio(this.audioInfo[1].audioClip, true, true, 1f);
 				}
@@ -1138,7 +1138,7 @@ public class UserData : MonoBehaviour
 	public virtual IEnumerator AddGiftsDelay(int modValue, int termGifts)
 	{
 		this.giftMoveYN = false;
-		if ((bool)this.specialAudio && this.specialAudio.isPlaying)
+		if (this.specialAudio && this.specialAudio.isPlaying)
 		{
 			this.specialAudio.Stop();
 		}
@@ -1151,15 +1151,15 @@ public class UserData : MonoBehaviour
 			yield return new UnityEngine.WaitForSeconds(0.1f);
 			i++;
 		}
-		if ((bool)this.audioInfo[1].audioClip)
+		if (this.audioInfo[1].audioClip)
 		{
-			if ((bool)this.specialAudio)
+			if (this.specialAudio)
 			{
 				this.specialAudio.Stop();
 			}
-			if (!(bool)this.specialAudio)
+			if (!this.specialAudio)
 			{
-				this.specialAudio = ((AudioSource)this.AddAudio(this.audioInfo[1].audioClip, true, true, 1f));
+				this.specialAudio = this.AddAudio(this.audioInfo[1].audioClip, true, true, 1f);
 			}
 			this.specialAudio.Play();
 		}

@@ -842,7 +842,7 @@ public class VegasSlots : MonoBehaviour
             }
             spinning = false;
             if (scattersLeft > 0 && userData.coins + userData.gifts >= userData.oneBetMoney)
-                StartCoroutine(Spin((float)userData.oneBetMoney));
+                StartCoroutine(Spin(userData.oneBetMoney));
             else
                 LightenButtons();
         }

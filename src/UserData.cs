@@ -743,7 +743,7 @@ public class UserData : MonoBehaviour
 		string left2 = null;
 		string left3 = null;
 		int result = 0;
-		if (this.gameMode == 2)
+		if (this.gameMode == (int)GameMode.sevenMode)
 		{
 			if (code == "A" || code == "B" || code == "C")
 			{
@@ -1315,7 +1315,7 @@ public class UserData : MonoBehaviour
 	{
 		int[] array = new int[5];
 		int num;
-		if (this.gameMode == 2 || this.gameMode == 1)
+		if (this.gameMode == (int)GameMode.sevenMode || this.gameMode == (int)GameMode.barMode)
 		{
 			num = this.getCurrentReelEventSeqn();
 			array[0] = this.bigchance[2] % this.MaxBigChance[2];
@@ -1547,7 +1547,7 @@ public class UserData : MonoBehaviour
 			// For example, Max 2 fires on hits 2, 4 and so on.
 			if (num > -1)
 			{
-				if (this.gameMode == 0)
+				if (this.gameMode == (int)GameMode.generalMode)
 				{
 					this.bigchance[num] = this.bigchance[num] + 1;
 				}
@@ -1576,7 +1576,7 @@ public class UserData : MonoBehaviour
 			num = this.isBarModeJackpot(cd);
 			if (num > -1)
 			{
-				if (this.gameMode == 0)
+				if (this.gameMode == (int)GameMode.generalMode)
 				{
 					this.bigchance[num] = this.bigchance[num] + 1;
 				}
@@ -1906,7 +1906,7 @@ public class UserData : MonoBehaviour
 		int roll = 0;
 		int pick = 0;
 		int result = -1;
-		if (this.gameMode == 0)
+		if (this.gameMode == (int)GameMode.generalMode)
 		{
 			roll = UnityEngine.Random.Range(0, 100);
 			if (roll < 60)
@@ -1954,7 +1954,7 @@ public class UserData : MonoBehaviour
 				result = this.N_3bar;
 			}
 		}
-		else if (this.gameMode == 2)
+		else if (this.gameMode == (int)GameMode.sevenMode)
 		{
 			roll = UnityEngine.Random.Range(0, 3);
 			if (roll == 0 || roll == 1)
@@ -1966,7 +1966,7 @@ public class UserData : MonoBehaviour
 				result = this.N_blank;
 			}
 		}
-		else if (this.gameMode == 1)
+		else if (this.gameMode == (int)GameMode.barMode)
 		{
 			roll = UnityEngine.Random.Range(0, 8);
 			if (roll <= 2)
@@ -1999,7 +1999,7 @@ public class UserData : MonoBehaviour
 		int start = 2;
 		int roll;
 		int pattern;
-		if (this.gameMode == 0)
+		if (this.gameMode == (int)GameMode.generalMode)
 		{
 			// Range(0, 95) gives 0..94, so the last branch covers 91..94.
 			roll = UnityEngine.Random.Range(0, 95);
@@ -2292,7 +2292,7 @@ public class UserData : MonoBehaviour
 				this.breakLastColumn(array, start);
 			}
 		}
-		else if (this.gameMode == 2)
+		else if (this.gameMode == (int)GameMode.sevenMode)
 		{
 			pattern = UnityEngine.Random.Range(0, 6);
 			// Mode 2 starts all blank with three big sevens placed by one of six patterns.
@@ -2337,7 +2337,7 @@ public class UserData : MonoBehaviour
 				array[start + 7] = this.N_bigseven;
 			}
 		}
-		else if (this.gameMode == 1)
+		else if (this.gameMode == (int)GameMode.barMode)
 		{
 			// In mode 1, each row gets up to two bars, in one of 11 patterns. Pattern 0 leaves the
 			// row blank.
@@ -2469,7 +2469,7 @@ public class UserData : MonoBehaviour
 			array[1] = 3;
 			array[14] = this.getMoney(this.staticCode);
 		}
-		else if (this.gameMode == 1)
+		else if (this.gameMode == (int)GameMode.barMode)
 		{
 			eventIndex = this.getCurrentReelEventSeqn();
 			if (eventIndex > -1)
@@ -2492,7 +2492,7 @@ public class UserData : MonoBehaviour
 				}
 			}
 		}
-		else if (this.gameMode == 2)
+		else if (this.gameMode == (int)GameMode.sevenMode)
 		{
 			eventIndex = this.getCurrentReelEventSeqn();
 			Debug.Log("1 getReelArray  baeyoul = " + eventIndex);
@@ -2555,7 +2555,7 @@ public class UserData : MonoBehaviour
 		Debug.Log(" gen code =" + this.staticCode + " spin = " + this.spin_count);
 		if (this.staticCode != string.Empty)
 		{
-			if (this.gameMode == 2)
+			if (this.gameMode == (int)GameMode.sevenMode)
 			{
 				int blankCount;
 				for (int cell = 2; cell <= 13; cell++)
@@ -2605,7 +2605,7 @@ public class UserData : MonoBehaviour
 				this.fillReel(array, 2, item1);
 				this.fillReel(array, 6, item2);
 				this.fillReel(array, 10, item3);
-				if (this.gameMode == 1)
+				if (this.gameMode == (int)GameMode.barMode)
 				{
 					// Bar mode shows only bars, so the winning layout's other symbols become
 					// blank.
@@ -2621,7 +2621,7 @@ public class UserData : MonoBehaviour
 		}
 		else
 		{
-			if (this.gameMode == 1)
+			if (this.gameMode == (int)GameMode.barMode)
 			{
 				// In bar mode, the multiplier shows the current event index, defaulting to 2.
 				array[0] = this.getCurrentReelEventSeqn();
@@ -2630,7 +2630,7 @@ public class UserData : MonoBehaviour
 					array[0] = 2;
 				}
 			}
-			else if (this.gameMode == 2)
+			else if (this.gameMode == (int)GameMode.sevenMode)
 			{
 				array[0] = 10;
 			}

@@ -17,7 +17,7 @@ public class VegasSlots : MonoBehaviour
         slot_speed = 3;
         slot_end_delay = 1f;
         spinning = false;
-        curSpinSpeed = new float[4];
+        curSpinSpeed = new float[reelCt];
         server_url = "http://game-server.example";
         updateInterval = 0.5f;
         accum = 0f;
@@ -208,7 +208,7 @@ public class VegasSlots : MonoBehaviour
             WWW www = new WWW(stats_url);
             yield return www;
 
-            userData.gameMode = 0;
+            userData.gameMode = (int)GameMode.generalMode;
             if (string.IsNullOrEmpty(www.error))
             {
                 if (!string.IsNullOrEmpty(www.text))
@@ -275,9 +275,9 @@ public class VegasSlots : MonoBehaviour
                         }
                     }
                 }
-                if (userData.gameMode == 0 || userData.gameMode == 2)
+                if (userData.gameMode == (int)GameMode.generalMode || userData.gameMode == (int)GameMode.sevenMode)
                     userData.setFev(0);
-                else if (userData.gameMode == 1)
+                else if (userData.gameMode == (int)GameMode.barMode)
                     userData.setFev(userData.fevMaxCt + 1 - userData.eventSeqn[0]);
                 userData.AllUpdate();
                 userData.Device_Value.text = (string)RuntimeServices.Coerce(device_name, typeof(string));
@@ -601,16 +601,16 @@ public class VegasSlots : MonoBehaviour
                 }
                 sevenModeCheck = userData.getCurrentReelSevenModeCheck();
                 barModeCheck = userData.getCurrentReelBarModeCheck();
-                if (userData.miniCode != string.Empty && userData.miniCount < 0 && userData.gameMode == 0 && sevenModeCheck == -1 && barModeCheck == -1)
+                if (userData.miniCode != string.Empty && userData.miniCount < 0 && userData.gameMode == (int)GameMode.generalMode && sevenModeCheck == -1 && barModeCheck == -1)
                 {
                     userData.miniShotCode = userData.miniCode;
                     userData.miniCode = string.Empty;
                     PlayerPrefs.SetString("miniCode", string.Empty);
                     PlayerPrefs.SetFloat("miniCount", 25);
                 }
-                else if (userData.gameMode == 0 && barModeCheck > -1)
+                else if (userData.gameMode == (int)GameMode.generalMode && barModeCheck > -1)
                 {
-                    userData.gameMode = 1;
+                    userData.gameMode = (int)GameMode.barMode;
                     sevenCt = userData.getCurrentReelEventSeqn();
                     userData.eventSeqn[sevenCt] = userData.eventSeqn[sevenCt] + 1;
                     tem = userData.gameMode + "_" + userData.eventSeqn[0] + "_" + userData.eventSeqn[2] + "_" + userData.eventSeqn[3] + "_" + userData.eventSeqn[5] + "_" + userData.eventSeqn[8] + "_" + userData.eventSeqn[9];
@@ -620,9 +620,9 @@ public class VegasSlots : MonoBehaviour
                         userData.miniCount = userData.miniCount - 1;
                     userData.AddBonusSpin(1);
                 }
-                else if (userData.gameMode == 0 && sevenModeCheck > -1)
+                else if (userData.gameMode == (int)GameMode.generalMode && sevenModeCheck > -1)
                 {
-                    userData.gameMode = 2;
+                    userData.gameMode = (int)GameMode.sevenMode;
                     sevenCt = userData.getCurrentReelEventSeqn();
                     userData.eventSeqn[sevenCt] = userData.eventSeqn[sevenCt] + 1;
                     tem = userData.gameMode + "_" + userData.eventSeqn[0] + "_" + userData.eventSeqn[2] + "_" + userData.eventSeqn[3] + "_" + userData.eventSeqn[5] + "_" + userData.eventSeqn[8] + "_" + userData.eventSeqn[9];
@@ -631,31 +631,31 @@ public class VegasSlots : MonoBehaviour
                     if (userData.miniCount >= 0)
                         userData.miniCount = userData.miniCount - 1;
                 }
-                else if (userData.gameMode == 1 && userData.eventSeqn[0] >= userData.fevMaxCt)
+                else if (userData.gameMode == (int)GameMode.barMode && userData.eventSeqn[0] >= userData.fevMaxCt)
                 {
-                    userData.gameMode = 0;
+                    userData.gameMode = (int)GameMode.generalMode;
                     userData.AddSpin(1);
                     if (userData.miniCount >= 0)
                         userData.miniCount = userData.miniCount - 1;
                     tem = userData.gameMode + "_" + userData.eventSeqn[0] + "_" + userData.eventSeqn[2] + "_" + userData.eventSeqn[3] + "_" + userData.eventSeqn[5] + "_" + userData.eventSeqn[8] + "_" + userData.eventSeqn[9];
                     PlayerPrefs.SetString("Event_Count", tem);
                 }
-                else if (userData.gameMode == 2)
+                else if (userData.gameMode == (int)GameMode.sevenMode)
                 {
-                    userData.gameMode = 0;
+                    userData.gameMode = (int)GameMode.generalMode;
                     userData.AddSpin(1);
                     if (userData.miniCount >= 0)
                         userData.miniCount = userData.miniCount - 1;
                     tem = userData.gameMode + "_" + userData.eventSeqn[0] + "_" + userData.eventSeqn[2] + "_" + userData.eventSeqn[3] + "_" + userData.eventSeqn[5] + "_" + userData.eventSeqn[8] + "_" + userData.eventSeqn[9];
                     PlayerPrefs.SetString("Event_Count", tem);
                 }
-                else if (userData.gameMode == 0)
+                else if (userData.gameMode == (int)GameMode.generalMode)
                 {
                     userData.AddSpin(1);
                     if (userData.miniCount >= 0)
                         userData.miniCount = userData.miniCount - 1;
                 }
-                else if (userData.gameMode == 1)
+                else if (userData.gameMode == (int)GameMode.barMode)
                 {
                     sevenCt = userData.getCurrentReelEventSeqn();
                     userData.eventSeqn[sevenCt] = userData.eventSeqn[sevenCt] + 1;
@@ -691,11 +691,11 @@ public class VegasSlots : MonoBehaviour
                         PlayerPrefs.SetString("miniShotCode", string.Empty);
                         PlayerPrefs.SetFloat("miniCount", 25);
                     }
-                    else if (userData.gameMode == 0)
+                    else if (userData.gameMode == (int)GameMode.generalMode)
                         StartCoroutine(PutLog(temp_cards, result[14], "G_" + userData.staticCode, string.Empty));
-                    else if (userData.gameMode == 1)
+                    else if (userData.gameMode == (int)GameMode.barMode)
                         StartCoroutine(PutLog(temp_cards, result[14], "B_" + userData.staticCode, string.Empty));
-                    else if (userData.gameMode == 2)
+                    else if (userData.gameMode == (int)GameMode.sevenMode)
                     {
                         if (sevenCt == 8)
                             StartCoroutine(PutLog(temp_cards, result[14], "7_" + userData.staticCode, string.Empty));
@@ -785,7 +785,7 @@ public class VegasSlots : MonoBehaviour
             yield return StartCoroutine(winnerSound());
             if (userData.staticCode != string.Empty)
             {
-                if (userData.gameMode == 2)
+                if (userData.gameMode == (int)GameMode.sevenMode)
                 {
                     int p = 0;
                     while (p < reelInfo.Length)

@@ -91,15 +91,15 @@ public class Lobby : MonoBehaviour
 				
 				GUI.DrawTexture(new Rect(0,0,800,400), loginbackImage,ScaleMode.ScaleToFit);
 				
-				Rect _rectCount1 = new Rect(270,135,300,30);
+				Rect idRect = new Rect(270,135,300,30);
 				
-				device_id = GUI.TextField(_rectCount1, device_id, 25, popStyle);
+				device_id = GUI.TextField(idRect, device_id, 25, popStyle);
 				PlayerPrefs.SetString("login_id",device_id);
 				
 				
-				Rect _rectCount2 = new Rect(270,185,300,30);
+				Rect pwdRect = new Rect(270,185,300,30);
 				
-				device_pwd = GUI.PasswordField(_rectCount2, device_pwd, "*"[0], 25, popStyle);
+				device_pwd = GUI.PasswordField(pwdRect, device_pwd, "*"[0], 25, popStyle);
 				PlayerPrefs.SetString("login_pwd",device_pwd);
 			
 			

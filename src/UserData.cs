@@ -460,7 +460,7 @@ public class UserData : MonoBehaviour
 	/// alternative 4-cell rows, and fillReel picks one. Fillers come from getItemGroup, so each
 	/// entry's layouts are fixed once at build time, not per spin.
 	/// </summary>
-	public virtual jackPotInfo makeJackPotClass(string code, int duplicate, int isbonus, int bonusbadang, int repeat, int itemid, int itemCt, string title, int anjwl, int ck1, int ck2, int ck3, int ck4)
+	public virtual jackPotInfo makeJackPotClass(string code, int duplicate, int isbonus, int bonusbadang, int repeat, int itemid, int itemCt, string title, int position, int symbol1, int symbol2, int symbol3, int symbol4)
 	{
 		int[] array = new int[16];
 		jackPotInfo jackPotInfo = new jackPotInfo();
@@ -472,26 +472,26 @@ public class UserData : MonoBehaviour
 		jackPotInfo.itemCt = itemCt;
 		jackPotInfo.repeat = repeat;
 		jackPotInfo.title = title;
-		jackPotInfo.position = anjwl;
+		jackPotInfo.position = position;
 		// Layout kinds above 0 repeat the four given symbols in all four rows.
-		if (anjwl > 0)
+		if (position > 0)
 		{
-			array[0] = ck1;
-			array[1] = ck2;
-			array[2] = ck3;
-			array[3] = ck4;
-			array[4] = ck1;
-			array[5] = ck2;
-			array[6] = ck3;
-			array[7] = ck4;
-			array[8] = ck1;
-			array[9] = ck2;
-			array[10] = ck3;
-			array[11] = ck4;
-			array[12] = ck1;
-			array[13] = ck2;
-			array[14] = ck3;
-			array[15] = ck4;
+			array[0] = symbol1;
+			array[1] = symbol2;
+			array[2] = symbol3;
+			array[3] = symbol4;
+			array[4] = symbol1;
+			array[5] = symbol2;
+			array[6] = symbol3;
+			array[7] = symbol4;
+			array[8] = symbol1;
+			array[9] = symbol2;
+			array[10] = symbol3;
+			array[11] = symbol4;
+			array[12] = symbol1;
+			array[13] = symbol2;
+			array[14] = symbol3;
+			array[15] = symbol4;
 		}
 		else
 		{
@@ -739,9 +739,9 @@ public class UserData : MonoBehaviour
 	/// </summary>
 	public virtual int getWinnerSound(string code)
 	{
-		string left = null;
-		string left2 = null;
-		string left3 = null;
+		string item1 = null;
+		string item2 = null;
+		string item3 = null;
 		int result = 0;
 		if (this.gameMode == (int)GameMode.sevenMode)
 		{
@@ -780,132 +780,132 @@ public class UserData : MonoBehaviour
 		}
 		else
 		{
-			left = code.Substring(1, 1);
-			left2 = code.Substring(2, 1);
-			left3 = code.Substring(3, 1);
+			item1 = code.Substring(1, 1);
+			item2 = code.Substring(2, 1);
+			item3 = code.Substring(3, 1);
 			// These compare single characters, so "3" and "4" here match the jackpot codes "3" and
 			// "4", not symbol counts.
-			if (left == "3" || left2 == "3" || left3 == "3")
+			if (item1 == "3" || item2 == "3" || item3 == "3")
 			{
 				result = 4;
 			}
 			else
 			{
-				if (left == "4" || left2 == "4" || left3 == "4")
+				if (item1 == "4" || item2 == "4" || item3 == "4")
 				{
 					result = 5;
 				}
 				else
 				{
-					if (left == "S" || left2 == "S" || left3 == "S")
+					if (item1 == "S" || item2 == "S" || item3 == "S")
 					{
 						result = 8;
 					}
 					else
 					{
-						if (left == "L" || left == "N" || left == "P")
+						if (item1 == "L" || item1 == "N" || item1 == "P")
 						{
 							result = 6;
 						}
 						else
 						{
-							if (left2 == "L" || left2 == "N" || left2 == "P")
+							if (item2 == "L" || item2 == "N" || item2 == "P")
 							{
 								result = 6;
 							}
 							else
 							{
-								if (left3 == "L" || left3 == "N" || left3 == "P")
+								if (item3 == "L" || item3 == "N" || item3 == "P")
 								{
 									result = 6;
 								}
 								else
 								{
-									if (left == "K" || left == "M" || left == "O")
+									if (item1 == "K" || item1 == "M" || item1 == "O")
 									{
 										result = 5;
 									}
 									else
 									{
-										if (left2 == "K" || left2 == "M" || left2 == "O")
+										if (item2 == "K" || item2 == "M" || item2 == "O")
 										{
 											result = 5;
 										}
 										else
 										{
-											if (left3 == "K" || left3 == "M" || left3 == "O")
+											if (item3 == "K" || item3 == "M" || item3 == "O")
 											{
 												result = 5;
 											}
 											else
 											{
-												if (left == "D" || left == "G" || left == "J")
+												if (item1 == "D" || item1 == "G" || item1 == "J")
 												{
 													result = 4;
 												}
 												else
 												{
-													if (left2 == "D" || left2 == "G" || left2 == "J")
+													if (item2 == "D" || item2 == "G" || item2 == "J")
 													{
 														result = 4;
 													}
 													else
 													{
-														if (left3 == "D" || left3 == "G" || left3 == "J")
+														if (item3 == "D" || item3 == "G" || item3 == "J")
 														{
 															result = 4;
 														}
 														else
 														{
-															if (left == "C" || left == "F" || left == "I")
+															if (item1 == "C" || item1 == "F" || item1 == "I")
 															{
 																result = 3;
 															}
 															else
 															{
-																if (left2 == "C" || left2 == "F" || left2 == "I")
+																if (item2 == "C" || item2 == "F" || item2 == "I")
 																{
 																	result = 3;
 																}
 																else
 																{
-																	if (left3 == "C" || left3 == "F" || left3 == "I")
+																	if (item3 == "C" || item3 == "F" || item3 == "I")
 																	{
 																		result = 3;
 																	}
 																	else
 																	{
-																		if (left == "ⅴ" || left == "Ⅱ" || left == "Ⅲ" || left == "Ⅳ")
+																		if (item1 == "ⅴ" || item1 == "Ⅱ" || item1 == "Ⅲ" || item1 == "Ⅳ")
 																		{
 																			result = 6;
 																		}
 																		else
 																		{
-																			if (left2 == "ⅴ" || left2 == "Ⅱ" || left2 == "Ⅲ" || left2 == "Ⅳ")
+																			if (item2 == "ⅴ" || item2 == "Ⅱ" || item2 == "Ⅲ" || item2 == "Ⅳ")
 																			{
 																				result = 6;
 																			}
 																			else
 																			{
-																				if (left3 == "ⅴ" || left3 == "Ⅱ" || left3 == "Ⅲ" || left3 == "Ⅳ")
+																				if (item3 == "ⅴ" || item3 == "Ⅱ" || item3 == "Ⅲ" || item3 == "Ⅳ")
 																				{
 																					result = 6;
 																				}
 																				else
 																				{
-																					if (left == "Ⅴ" || left == "Ⅵ" || left == "Ⅶ" || left == "Ⅷ" || left == "Ⅸ" || left == "Ⅹ")
+																					if (item1 == "Ⅴ" || item1 == "Ⅵ" || item1 == "Ⅶ" || item1 == "Ⅷ" || item1 == "Ⅸ" || item1 == "Ⅹ")
 																					{
 																						result = 5;
 																					}
 																					else
 																					{
-																						if (left2 == "Ⅴ" || left2 == "Ⅵ" || left2 == "Ⅶ" || left2 == "Ⅷ" || left2 == "Ⅸ" || left2 == "Ⅹ")
+																						if (item2 == "Ⅴ" || item2 == "Ⅵ" || item2 == "Ⅶ" || item2 == "Ⅷ" || item2 == "Ⅸ" || item2 == "Ⅹ")
 																						{
 																							result = 5;
 																						}
 																						else
 																						{
-																							if (left3 == "Ⅴ" || left3 == "Ⅵ" || left3 == "Ⅶ" || left3 == "Ⅷ" || left3 == "Ⅸ" || left3 == "Ⅹ")
+																							if (item3 == "Ⅴ" || item3 == "Ⅵ" || item3 == "Ⅶ" || item3 == "Ⅷ" || item3 == "Ⅸ" || item3 == "Ⅹ")
 																							{
 																								result = 5;
 																							}
@@ -1392,35 +1392,35 @@ public class UserData : MonoBehaviour
 	/// </summary>
 	public virtual int getEventSeqn(string cd)
 	{
-		string name = null;
-		string name2 = null;
-		string name3 = null;
+		string item1 = null;
+		string item2 = null;
+		string item3 = null;
 		jackPotInfo jackPotInfo = null;
 		int num;
 		if (cd != string.Empty)
 		{
-			name = cd.Substring(1, 1);
-			name2 = cd.Substring(2, 1);
-			name3 = cd.Substring(3, 1);
+			item1 = cd.Substring(1, 1);
+			item2 = cd.Substring(2, 1);
+			item3 = cd.Substring(3, 1);
 			num = 0;
 			while (num < this.jackPotInfoLists.Length)
 			{
 				jackPotInfo = this.jackPotInfoLists[num];
-				if (name == jackPotInfo.code)
+				if (item1 == jackPotInfo.code)
 				{
 					if (jackPotInfo.isbonus == 1 || jackPotInfo.isbonus == 2)
 					{
 						return jackPotInfo.bonusbadang;
 					}
 				}
-				if (name2 == jackPotInfo.code)
+				if (item2 == jackPotInfo.code)
 				{
 					if (jackPotInfo.isbonus == 1 || jackPotInfo.isbonus == 2)
 					{
 						return jackPotInfo.bonusbadang;
 					}
 				}
-				if (name3 == jackPotInfo.code)
+				if (item3 == jackPotInfo.code)
 				{
 					if (jackPotInfo.isbonus == 1 || jackPotInfo.isbonus == 2)
 					{
@@ -1440,27 +1440,27 @@ public class UserData : MonoBehaviour
 	{
 		int num = 0;
 		jackPotInfo jackPotInfo = null;
-		string name = null;
-		string name2 = null;
-		string name3 = null;
+		string item1 = null;
+		string item2 = null;
+		string item3 = null;
 		if (cd != string.Empty)
 		{
-			name = cd.Substring(1, 1);
-			name2 = cd.Substring(2, 1);
-			name3 = cd.Substring(3, 1);
+			item1 = cd.Substring(1, 1);
+			item2 = cd.Substring(2, 1);
+			item3 = cd.Substring(3, 1);
 			num = 0;
 			while (num < this.jackPotInfoLists.Length)
 			{
 				jackPotInfo = this.jackPotInfoLists[num];
-				if (name == jackPotInfo.code && jackPotInfo.isbonus == 1)
+				if (item1 == jackPotInfo.code && jackPotInfo.isbonus == 1)
 				{
 					return jackPotInfo.bonusbadang;
 				}
-				if (name2 == jackPotInfo.code && jackPotInfo.isbonus == 1)
+				if (item2 == jackPotInfo.code && jackPotInfo.isbonus == 1)
 				{
 					return jackPotInfo.bonusbadang;
 				}
-				if (name3 == jackPotInfo.code && jackPotInfo.isbonus == 1)
+				if (item3 == jackPotInfo.code && jackPotInfo.isbonus == 1)
 				{
 					return jackPotInfo.bonusbadang;
 				}
@@ -1477,27 +1477,27 @@ public class UserData : MonoBehaviour
 	{
 		int num = 0;
 		jackPotInfo jackPotInfo = null;
-		string name = null;
-		string name2 = null;
-		string name3 = null;
+		string item1 = null;
+		string item2 = null;
+		string item3 = null;
 		if (cd != string.Empty)
 		{
-			name = cd.Substring(1, 1);
-			name2 = cd.Substring(2, 1);
-			name3 = cd.Substring(3, 1);
+			item1 = cd.Substring(1, 1);
+			item2 = cd.Substring(2, 1);
+			item3 = cd.Substring(3, 1);
 			num = 0;
 			while (num < this.jackPotInfoLists.Length)
 			{
 				jackPotInfo = this.jackPotInfoLists[num];
-				if (name == jackPotInfo.code && jackPotInfo.isbonus == 2)
+				if (item1 == jackPotInfo.code && jackPotInfo.isbonus == 2)
 				{
 					return jackPotInfo.bonusbadang;
 				}
-				if (name2 == jackPotInfo.code && jackPotInfo.isbonus == 2)
+				if (item2 == jackPotInfo.code && jackPotInfo.isbonus == 2)
 				{
 					return jackPotInfo.bonusbadang;
 				}
-				if (name3 == jackPotInfo.code && jackPotInfo.isbonus == 2)
+				if (item3 == jackPotInfo.code && jackPotInfo.isbonus == 2)
 				{
 					return jackPotInfo.bonusbadang;
 				}
@@ -1624,11 +1624,11 @@ public class UserData : MonoBehaviour
 	/// </summary>
 	public virtual string setMixing(string cd)
 	{
-		string name = null;
-		string name2 = null;
-		string name3 = null;
-		string name4 = null;
-		int num;
+		string item1 = null;
+		string item2 = null;
+		string item3 = null;
+		string multiplier = null;
+		int order;
 		jackPotInfo jackPotInfo = null;
 		int num2;
 		string[] array = new string[]
@@ -1637,76 +1637,76 @@ public class UserData : MonoBehaviour
 			null,
 			null
 		};
-		name4 = cd.Substring(0, 1);
-		name = cd.Substring(1, 1);
+		multiplier = cd.Substring(0, 1);
+		item1 = cd.Substring(1, 1);
 		if (cd.Length == 4)
 		{
-			name2 = cd.Substring(2, 1);
-			name3 = cd.Substring(3, 1);
+			item2 = cd.Substring(2, 1);
+			item3 = cd.Substring(3, 1);
 		}
 		else
 		{
 			if (cd.Length == 3)
 			{
-				name2 = cd.Substring(2, 1);
-				name3 = "0";
+				item2 = cd.Substring(2, 1);
+				item3 = "0";
 			}
 			else
 			{
 				if (cd.Length == 2)
 				{
-					name2 = "0";
-					name3 = "0";
+					item2 = "0";
+					item3 = "0";
 				}
 			}
 		}
 		// Random.Range(0, 6) gives 0..5, one value per order.
-		num = UnityEngine.Random.Range(0, 6);
-		if (num == 0)
+		order = UnityEngine.Random.Range(0, 6);
+		if (order == 0)
 		{
-			array[0] = name;
-			array[1] = name2;
-			array[2] = name3;
+			array[0] = item1;
+			array[1] = item2;
+			array[2] = item3;
 		}
 		else
 		{
-			if (num == 1)
+			if (order == 1)
 			{
-				array[0] = name;
-				array[1] = name3;
-				array[2] = name2;
+				array[0] = item1;
+				array[1] = item3;
+				array[2] = item2;
 			}
 			else
 			{
-				if (num == 2)
+				if (order == 2)
 				{
-					array[0] = name2;
-					array[1] = name;
-					array[2] = name3;
+					array[0] = item2;
+					array[1] = item1;
+					array[2] = item3;
 				}
 				else
 				{
-					if (num == 3)
+					if (order == 3)
 					{
-						array[0] = name2;
-						array[1] = name3;
-						array[2] = name;
+						array[0] = item2;
+						array[1] = item3;
+						array[2] = item1;
 					}
 					else
 					{
-						if (num == 4)
+						if (order == 4)
 						{
-							array[0] = name3;
-							array[1] = name;
-							array[2] = name2;
+							array[0] = item3;
+							array[1] = item1;
+							array[2] = item2;
 						}
 						else
 						{
-							if (num == 5)
+							if (order == 5)
 							{
-								array[0] = name3;
-								array[1] = name2;
-								array[2] = name;
+								array[0] = item3;
+								array[1] = item2;
+								array[2] = item1;
 							}
 						}
 					}
@@ -1770,7 +1770,7 @@ public class UserData : MonoBehaviour
 		}
 		return string.Concat(new string[]
 		{
-			name4,
+			multiplier,
 			array[0],
 			array[1],
 			array[2]
@@ -1858,21 +1858,21 @@ public class UserData : MonoBehaviour
 		int money = 0;
 		int num = 0;
 		jackPotInfo jackPotInfo = null;
-		string name = cd.Substring(1, 1);
-		string name2 = cd.Substring(2, 1);
-		string name3 = cd.Substring(3, 1);
+		string item1 = cd.Substring(1, 1);
+		string item2 = cd.Substring(2, 1);
+		string item3 = cd.Substring(3, 1);
 		for (num = 0; num < this.jackPotInfoLists.Length; num++)
 		{
 			jackPotInfo = this.jackPotInfoLists[num];
-			if (name == jackPotInfo.code)
+			if (item1 == jackPotInfo.code)
 			{
 				money += jackPotInfo.duplicate * this.oneBetMoney;
 			}
-			if (name2 == jackPotInfo.code)
+			if (item2 == jackPotInfo.code)
 			{
 				money += jackPotInfo.duplicate * this.oneBetMoney;
 			}
-			if (name3 == jackPotInfo.code)
+			if (item3 == jackPotInfo.code)
 			{
 				money += jackPotInfo.duplicate * this.oneBetMoney;
 			}

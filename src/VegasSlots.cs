@@ -546,10 +546,10 @@ public class VegasSlots : MonoBehaviour
 
     public virtual IEnumerator Spin(float Deduction)
     {
-        string tem = null;
+        string eventCount = null;
         int sevenModeCheck = -1;
         int barModeCheck = -1;
-        int sevenCt = -1;
+        int eventIndex = -1;
         networkUse = false;
         yield return StartCoroutine(networkCheck());
 
@@ -611,10 +611,10 @@ public class VegasSlots : MonoBehaviour
                 else if (userData.gameMode == (int)GameMode.generalMode && barModeCheck > -1)
                 {
                     userData.gameMode = (int)GameMode.barMode;
-                    sevenCt = userData.getCurrentReelEventSeqn();
-                    userData.eventSeqn[sevenCt] = userData.eventSeqn[sevenCt] + 1;
-                    tem = userData.gameMode + "_" + userData.eventSeqn[0] + "_" + userData.eventSeqn[2] + "_" + userData.eventSeqn[3] + "_" + userData.eventSeqn[5] + "_" + userData.eventSeqn[8] + "_" + userData.eventSeqn[9];
-                    PlayerPrefs.SetString("Event_Count", tem);
+                    eventIndex = userData.getCurrentReelEventSeqn();
+                    userData.eventSeqn[eventIndex] = userData.eventSeqn[eventIndex] + 1;
+                    eventCount = userData.gameMode + "_" + userData.eventSeqn[0] + "_" + userData.eventSeqn[2] + "_" + userData.eventSeqn[3] + "_" + userData.eventSeqn[5] + "_" + userData.eventSeqn[8] + "_" + userData.eventSeqn[9];
+                    PlayerPrefs.SetString("Event_Count", eventCount);
                     userData.eventSeqn[0] = 0;
                     if (userData.miniCount >= 0)
                         userData.miniCount = userData.miniCount - 1;
@@ -623,10 +623,10 @@ public class VegasSlots : MonoBehaviour
                 else if (userData.gameMode == (int)GameMode.generalMode && sevenModeCheck > -1)
                 {
                     userData.gameMode = (int)GameMode.sevenMode;
-                    sevenCt = userData.getCurrentReelEventSeqn();
-                    userData.eventSeqn[sevenCt] = userData.eventSeqn[sevenCt] + 1;
-                    tem = userData.gameMode + "_" + userData.eventSeqn[0] + "_" + userData.eventSeqn[2] + "_" + userData.eventSeqn[3] + "_" + userData.eventSeqn[5] + "_" + userData.eventSeqn[8] + "_" + userData.eventSeqn[9];
-                    PlayerPrefs.SetString("Event_Count", tem);
+                    eventIndex = userData.getCurrentReelEventSeqn();
+                    userData.eventSeqn[eventIndex] = userData.eventSeqn[eventIndex] + 1;
+                    eventCount = userData.gameMode + "_" + userData.eventSeqn[0] + "_" + userData.eventSeqn[2] + "_" + userData.eventSeqn[3] + "_" + userData.eventSeqn[5] + "_" + userData.eventSeqn[8] + "_" + userData.eventSeqn[9];
+                    PlayerPrefs.SetString("Event_Count", eventCount);
                     userData.eventSeqn[0] = 0;
                     if (userData.miniCount >= 0)
                         userData.miniCount = userData.miniCount - 1;
@@ -637,8 +637,8 @@ public class VegasSlots : MonoBehaviour
                     userData.AddSpin(1);
                     if (userData.miniCount >= 0)
                         userData.miniCount = userData.miniCount - 1;
-                    tem = userData.gameMode + "_" + userData.eventSeqn[0] + "_" + userData.eventSeqn[2] + "_" + userData.eventSeqn[3] + "_" + userData.eventSeqn[5] + "_" + userData.eventSeqn[8] + "_" + userData.eventSeqn[9];
-                    PlayerPrefs.SetString("Event_Count", tem);
+                    eventCount = userData.gameMode + "_" + userData.eventSeqn[0] + "_" + userData.eventSeqn[2] + "_" + userData.eventSeqn[3] + "_" + userData.eventSeqn[5] + "_" + userData.eventSeqn[8] + "_" + userData.eventSeqn[9];
+                    PlayerPrefs.SetString("Event_Count", eventCount);
                 }
                 else if (userData.gameMode == (int)GameMode.sevenMode)
                 {
@@ -646,8 +646,8 @@ public class VegasSlots : MonoBehaviour
                     userData.AddSpin(1);
                     if (userData.miniCount >= 0)
                         userData.miniCount = userData.miniCount - 1;
-                    tem = userData.gameMode + "_" + userData.eventSeqn[0] + "_" + userData.eventSeqn[2] + "_" + userData.eventSeqn[3] + "_" + userData.eventSeqn[5] + "_" + userData.eventSeqn[8] + "_" + userData.eventSeqn[9];
-                    PlayerPrefs.SetString("Event_Count", tem);
+                    eventCount = userData.gameMode + "_" + userData.eventSeqn[0] + "_" + userData.eventSeqn[2] + "_" + userData.eventSeqn[3] + "_" + userData.eventSeqn[5] + "_" + userData.eventSeqn[8] + "_" + userData.eventSeqn[9];
+                    PlayerPrefs.SetString("Event_Count", eventCount);
                 }
                 else if (userData.gameMode == (int)GameMode.generalMode)
                 {
@@ -657,10 +657,10 @@ public class VegasSlots : MonoBehaviour
                 }
                 else if (userData.gameMode == (int)GameMode.barMode)
                 {
-                    sevenCt = userData.getCurrentReelEventSeqn();
-                    userData.eventSeqn[sevenCt] = userData.eventSeqn[sevenCt] + 1;
-                    tem = userData.gameMode + "_" + userData.eventSeqn[0] + "_" + userData.eventSeqn[2] + "_" + userData.eventSeqn[3] + "_" + userData.eventSeqn[5] + "_" + userData.eventSeqn[8] + "_" + userData.eventSeqn[9];
-                    PlayerPrefs.SetString("Event_Count", tem);
+                    eventIndex = userData.getCurrentReelEventSeqn();
+                    userData.eventSeqn[eventIndex] = userData.eventSeqn[eventIndex] + 1;
+                    eventCount = userData.gameMode + "_" + userData.eventSeqn[0] + "_" + userData.eventSeqn[2] + "_" + userData.eventSeqn[3] + "_" + userData.eventSeqn[5] + "_" + userData.eventSeqn[8] + "_" + userData.eventSeqn[9];
+                    PlayerPrefs.SetString("Event_Count", eventCount);
                     userData.AddBonusSpin(1);
                     if (userData.miniCount >= 0)
                         userData.miniCount = userData.miniCount - 1;
@@ -697,9 +697,9 @@ public class VegasSlots : MonoBehaviour
                         StartCoroutine(PutLog(temp_cards, result[14], "B_" + userData.staticCode, string.Empty));
                     else if (userData.gameMode == (int)GameMode.sevenMode)
                     {
-                        if (sevenCt == 8)
+                        if (eventIndex == 8)
                             StartCoroutine(PutLog(temp_cards, result[14], "7_" + userData.staticCode, string.Empty));
-                        else if (sevenCt == 9)
+                        else if (eventIndex == 9)
                             StartCoroutine(PutLog(temp_cards, result[14], "S_" + userData.staticCode, string.Empty));
                     }
                 }
@@ -752,21 +752,21 @@ public class VegasSlots : MonoBehaviour
         int faceSpriteOffset;
         Array.Resize<int>(ref faceIcons, reelInfo.Length * 3);
         Array.Resize<int>(ref faceSprites, reelInfo.Length * 3);
-        for (int reelCt = 0; reelCt < reelInfo.Length; reelCt++)
+        for (int reel = 0; reel < reelInfo.Length; reel++)
         {
-            faceSpriteOffset = get_extraIcons(reelCt);
-            faceIcons[reelCt * 3] = reelInfo[reelCt]
+            faceSpriteOffset = get_extraIcons(reel);
+            faceIcons[reel * 3] = reelInfo[reel]
                 .slotOrder[iconsPerReel + faceSpriteOffset - 1]
                 .ID;
-            faceSprites[reelCt * 3] = iconsPerReel + faceSpriteOffset - 1;
-            faceIcons[reelCt * 3 + 1] = reelInfo[reelCt]
+            faceSprites[reel * 3] = iconsPerReel + faceSpriteOffset - 1;
+            faceIcons[reel * 3 + 1] = reelInfo[reel]
                 .slotOrder[iconsPerReel + faceSpriteOffset - 2]
                 .ID;
-            faceSprites[reelCt * 3 + 1] = iconsPerReel + faceSpriteOffset - 2;
-            faceIcons[reelCt * 3 + 2] = reelInfo[reelCt]
+            faceSprites[reel * 3 + 1] = iconsPerReel + faceSpriteOffset - 2;
+            faceIcons[reel * 3 + 2] = reelInfo[reel]
                 .slotOrder[iconsPerReel + faceSpriteOffset - 3]
                 .ID;
-            faceSprites[reelCt * 3 + 2] = iconsPerReel + faceSpriteOffset - 3;
+            faceSprites[reel * 3 + 2] = iconsPerReel + faceSpriteOffset - 3;
         }
     }
 
@@ -960,20 +960,20 @@ public class VegasSlots : MonoBehaviour
                         );
                     if (iconInfo.Length > 0)
                     {
-                        int temID = userData.getReelItemRandom();
-                        int setyetpos = 0;
+                        int randomID = userData.getReelItemRandom();
+                        int faceRow = 0;
                         if (j < 3)
                         {
-                            setyetpos = 2 - j;
-                            if (prevFaceIcons[i * 3 + setyetpos] == -1)
-                                reelInfo[i].slotOrder[j].ID = temID;
+                            faceRow = 2 - j;
+                            if (prevFaceIcons[i * 3 + faceRow] == -1)
+                                reelInfo[i].slotOrder[j].ID = randomID;
                             else
-                                reelInfo[i].slotOrder[j].ID = prevFaceIcons[i * 3 + setyetpos];
+                                reelInfo[i].slotOrder[j].ID = prevFaceIcons[i * 3 + faceRow];
                         }
                         else if (j > iconsPerReel + faceSpriteOffset - 4)
                         {
-                            setyetpos = iconsPerReel + faceSpriteOffset - 1 - j;
-                            reelInfo[i].slotOrder[j].ID = result[2 + i + setyetpos * 4];
+                            faceRow = iconsPerReel + faceSpriteOffset - 1 - j;
+                            reelInfo[i].slotOrder[j].ID = result[2 + i + faceRow * 4];
                             extraEffect = new GameObject();
                             extraEffect.AddComponent("SpriteRenderer");
                             extraEffect.name = "flash " + j;
@@ -992,7 +992,7 @@ public class VegasSlots : MonoBehaviour
                         }
                         else
                         {
-                            reelInfo[i].slotOrder[j].ID = temID;
+                            reelInfo[i].slotOrder[j].ID = randomID;
                         }
                         reelInfo[i]
                             .slotOrder[j]
@@ -1043,24 +1043,24 @@ public class VegasSlots : MonoBehaviour
                     GameObject preSlot = reelInfo[i].slotOrder[j].sprite;
                     if (iconInfo.Length > 0)
                     {
-                        int temID = userData.getReelItemRandom();
-                        int setyetpos = 0;
+                        int randomID = userData.getReelItemRandom();
+                        int faceRow = 0;
                         if (j < 3)
                         {
-                            setyetpos = 2 - j;
-                            if (prevFaceIcons[i * 3 + setyetpos] == -1)
-                                reelInfo[i].slotOrder[j].ID = temID;
+                            faceRow = 2 - j;
+                            if (prevFaceIcons[i * 3 + faceRow] == -1)
+                                reelInfo[i].slotOrder[j].ID = randomID;
                             else
-                                reelInfo[i].slotOrder[j].ID = prevFaceIcons[i * 3 + setyetpos];
+                                reelInfo[i].slotOrder[j].ID = prevFaceIcons[i * 3 + faceRow];
                         }
                         else if (j > iconsPerReel + faceSpriteOffset - 4)
                         {
-                            setyetpos = iconsPerReel + faceSpriteOffset - 1 - j;
-                            reelInfo[i].slotOrder[j].ID = result[2 + i + setyetpos * 4];
+                            faceRow = iconsPerReel + faceSpriteOffset - 1 - j;
+                            reelInfo[i].slotOrder[j].ID = result[2 + i + faceRow * 4];
                         }
                         else
                         {
-                            reelInfo[i].slotOrder[j].ID = temID;
+                            reelInfo[i].slotOrder[j].ID = randomID;
                         }
                         reelInfo[i]
                             .slotOrder[j]

@@ -8,12 +8,12 @@ public class snowManAni : MonoBehaviour {
 	private Sprite whiteSprite;
 
 	/// <summary>
-	/// index being true lets Update start one Reflash; Reflash clears it so later frames do not
+	/// canReflash being true lets Update start one Reflash; Reflash clears it so later frames do not
 	/// start more.
 	/// </summary>
-	private bool index = true;
+	private bool canReflash = true;
 	
-	private int a;
+	private int blinkCount;
 	
 	private bool isinc;
 
@@ -25,7 +25,7 @@ public class snowManAni : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {		
-		if( index )
+		if( canReflash )
 			StartCoroutine( Reflash() );	
 
 	}
@@ -34,8 +34,8 @@ public class snowManAni : MonoBehaviour {
 	 */
 	void OnDisable()
 	{
-		index		= true;
-		a			= 100;
+		canReflash	= true;
+		blinkCount	= 100;
 		isinc		= true;
 	}
 	/*
@@ -43,18 +43,18 @@ public class snowManAni : MonoBehaviour {
 	 */
 	public IEnumerator Reflash()
 	{
-		index = false;
+		canReflash = false;
 		
-		a = 0;
+		blinkCount = 0;
 		// Runs 100 cycles of 0.6 s each, about 60 s of blinking, and then stops for good until the
 		// object is disabled.
-		while( a < 100 )
+		while( blinkCount < 100 )
 		{
 			yield return new WaitForSeconds(0.3f);
 			gameObject.GetComponent<SpriteRenderer>().sprite = whiteSprite;
 			yield return new WaitForSeconds(0.3f);
 			gameObject.GetComponent<SpriteRenderer>().sprite = redSprite;
-			a++;
+			blinkCount++;
 		}
 	}
 }

@@ -5,8 +5,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The decorations (job 15) and the components that no scene of this game uses (jobs 16, 17), each in
-/// a scene of its own on the engine stand-in's frame loop.
+/// The decorations and the components that no scene of this game uses, each in a scene of its own on
+/// the engine stand-in's frame loop.
 /// </summary>
 public class ComponentTests
 {

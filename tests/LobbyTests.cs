@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The Lobby scene: logging in (job 1) and quitting with the back key (job 2).</summary>
+/// <summary>The Lobby scene: logging in and quitting with the back key.</summary>
 public class LobbyTests
 {
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The CherryPop scene (jobs 3 to 14), logged in through the lobby against the server stand-in, its
+/// The CherryPop scene, logged in through the lobby against the server stand-in, its
 /// sprite buttons clicked where the camera shows them.
 /// </summary>
 public class MachineTests

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules that the machine's jobs rest on: UserData's payouts, code mixing, schedule, reel results,
+/// The rules that the machine's play rests on: UserData's payouts, code mixing, schedule, reel results,
 /// sounds, event counters and mode checks, and VegasSlots' reel speed, on the CherryPop scene's own
 /// objects after Awake (no frame runs, so Start does not quit for want of a device).
 /// </summary>

@@ -34,8 +34,9 @@ public class ComponentTests
         for (int i = 0; i < frames; i++)
         {
             Engine.Frame();
-            if (seen.Count == 0 || !seen.Last().Equals(read()))
-                seen.Add(read());
+            T value = read();
+            if (seen.Count == 0 || !seen.Last().Equals(value))
+                seen.Add(value);
         }
         return seen;
     }
